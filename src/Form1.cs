@@ -53,11 +53,9 @@ namespace PrinterStatusGet
 			}
 			// The status text comes from the library call as is.
 			string printerStatus = Printer.GetPrinterStatus(text);
-			TextBox textBox = textBox1;
 			// The log line reads "打印机" + name + "的状态为 " + status, then CRLF so the next result
 			// starts on a new line of the multiline box.
-			string[] texts = new string[5] { "打印机", text, "的状态为 ", printerStatus, "\r\n" };
-			textBox.AppendText(string.Concat(texts));
+			textBox1.AppendText("打印机" + text + "的状态为 " + printerStatus + "\r\n");
 		}
 
 		protected override void Dispose(bool disposing)
