@@ -45,17 +45,17 @@ namespace PrinterStatusGet
 			{
 				return;
 			}
-			string text = PrinterListBox.SelectedItem.ToString();
+			string printerName = PrinterListBox.SelectedItem.ToString();
 			// An empty display name is skipped so no status lookup is made for it.
-			if(text == "")
+			if(printerName == "")
 			{
 				return;
 			}
 			// The status text comes from the library call as is.
-			string printerStatus = Printer.GetPrinterStatus(text);
+			string printerStatus = Printer.GetPrinterStatus(printerName);
 			// The log line reads "打印机" + name + "的状态为 " + status, then CRLF so the next result
 			// starts on a new line of the multiline box.
-			textBox1.AppendText("打印机" + text + "的状态为 " + printerStatus + "\r\n");
+			textBox1.AppendText("打印机" + printerName + "的状态为 " + printerStatus + "\r\n");
 		}
 
 		protected override void Dispose(bool disposing)
